@@ -188,6 +188,11 @@ public virtual void Start()
         // Statics keep their values across Application.LoadLevel, so the pause flag and MAX_HEALTH
         // are reset for each new game.
         MAX_HEALTH = 1000;
+        HeliAI.heliEnemiesJumpOut = false;
+        HeliAIReturn.heliDepart = false;
+        HeliScriptInvoke.shouldInstanteH_enemy = false;
+        // A run beats the best score stored by earlier runs, not just zero.
+        bestScore = PlayerPrefs.GetInt("bestScore");
 
         // A missing key reads as "", so any value other than "False" counts as sound on and is
         // stored as "True".
@@ -258,8 +263,12 @@ public virtual void Start()
 
   public virtual void OnDeath()
   {
+      // The game-over ad is asked for once, on the first call after death.
       if (!isDeathAds)
+      {
           isDeathAds = true;
+          adscontroller.gameoverads = true;
+      }
       // The best score is written to PlayerPrefs only when this run beats bestScore. The "Best"
       // label reads PlayerPrefs directly.
       if (score > bestScore)
@@ -380,11 +389,6 @@ public virtual void Start()
 
             OnDeath();
 
-            {
-                adscontroller.gameoverads = true;
-            }
-
-
         }
     }
 
@@ -440,8 +444,11 @@ public virtual void Start()
 
 	public virtual void BreathSound()
 	{
-
-		
+		// Each voice clip plays once, as health falls past 70%, 50%, 30% and 10% of 1000.
+		if (!isHealthFirstSoundPlay && MAX_HEALTH <= 700) { isHealthFirstSoundPlay = true; audio.PlayOneShot(powerThirtydownOhManSound, 1.0f); }
+		if (!isHealthSecondSoundPlay && MAX_HEALTH <= 500) { isHealthSecondSoundPlay = true; audio.PlayOneShot(powerDownFityFireassisSound, 1.0f); }
+		if (!isHealthThirdSoundPlay && MAX_HEALTH <= 300) { isHealthThirdSoundPlay = true; audio.PlayOneShot(powerDownSeventySound, 1.0f); }
+		if (!isHealthForthSoundPlay && MAX_HEALTH <= 100) { isHealthForthSoundPlay = true; audio.PlayOneShot(powerDownNintyblowSound, 1.0f); }
 	}
 
 
