@@ -27,7 +27,6 @@ namespace UnityEngine
 		public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
 		public override bool Equals(object other) => other is Vector3 v && this == v;
 		public override int GetHashCode() => (x, y, z).GetHashCode();
-		public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
 
 		public float magnitude => MathF.Sqrt(Dot(this, this));
 		public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
@@ -154,7 +153,7 @@ namespace UnityEngine
 	public static class SleepTimeout { public const int NeverSleep = -1; }
 
 	public enum KeyCode { Escape = 27, Mouse0 = 323 }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary }
 
 	public struct Touch
 	{

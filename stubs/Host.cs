@@ -20,7 +20,7 @@ namespace UnityEngine
 			public float due, repeat;
 		}
 
-		public const int FramesPerSecond = 30;
+		internal const int FramesPerSecond = 30;
 		static readonly List<(string name, Action build)> levels = new List<(string, Action)>();
 		internal static readonly List<Timer> timers = new List<Timer>();
 		internal static readonly List<(Object target, float due)> destroys = new List<(Object, float)>();
@@ -178,7 +178,6 @@ namespace UnityEngine
 			Quitted = false;
 			Time.time = 0;
 			Time.frameCount = 0;
-			GUI.skin = new GUISkin();
 			AudioListener.volume = 1;
 			AudioListener.pause = false;
 			Screen.lockCursor = false;

@@ -185,8 +185,8 @@ public virtual void Start()
         btnHealthY = (int)(SH * 0.02f);
         guiSkin.customStyles[1].fontSize = (int)(SH * 0.052f);
         isPause = false;
-        // Statics keep their values across Application.LoadLevel, so the pause flag and MAX_HEALTH
-        // are reset for each new game.
+        // Statics keep their values across Application.LoadLevel, so the pause flag, MAX_HEALTH
+        // and the helicopter's flags are reset for each new game.
         MAX_HEALTH = 1000;
         HeliAI.heliEnemiesJumpOut = false;
         HeliAIReturn.heliDepart = false;
