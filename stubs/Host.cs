@@ -147,9 +147,11 @@ namespace UnityEngine
 			Input.touches = new[] { new Touch { position = position, deltaPosition = delta, phase = phase } };
 			Input.mousePosition = new Vector3(position.x, position.y, 0);
 			Input.held.Add(KeyCode.Mouse0);
+			if (phase == TouchPhase.Began) Input.down.Add(KeyCode.Mouse0);
 			Frame();
 			Input.touches = new Touch[0];
 			Input.held.Remove(KeyCode.Mouse0);
+			Input.down.Remove(KeyCode.Mouse0);
 		}
 
 		// Down and held for one frame, up the next.

@@ -73,6 +73,7 @@ namespace UnityEngine
 		{
 			var component = new T { gameObject = this };
 			components.Add(component);
+			(component as MonoBehaviour)?.Send("Awake");
 			return component;
 		}
 
@@ -207,6 +208,7 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public void PlayOneShot(AudioClip clip, float volumeScale) => PlayClipAtPoint(clip, transform.position);
+		public void Stop() => Host.Write("sound stopped: " + name);
 
 		// A sound is logged when it can be heard: the listener neither paused nor muted.
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)

@@ -42,6 +42,13 @@ public class MenuTests
 		Host.Tap(316, 536);
 		Assert.Equal("True", PlayerPrefs.GetString("MusicOn"));
 		Assert.False(AudioListener.pause);
+
+		// Launched with music saved off, the listener starts muted; the music button unmutes it.
+		Game.Start(1);
+		PlayerPrefs.SetString("MusicOn", "False");
+		Host.Frame();
+		Host.Tap(316, 536);
+		Assert.Equal(1f, AudioListener.volume);
 	}
 
 	[Fact]

@@ -32,8 +32,8 @@ public class Mainmeu : MonoBehaviour
         {
             PlayerPrefs.SetString("MusicOn", "False");
             PlayerPrefs.Save();
-            // Music off mutes the listener here, but the in-menu toggle pauses it instead, so
-            // volume and pause state can both be in play.
+            // Music off mutes the listener here, but the in-menu toggle pauses it instead; turning
+            // music on clears both.
             AudioListener.volume = 0f;
         }
         else
@@ -159,6 +159,7 @@ public class Mainmeu : MonoBehaviour
                     if (GUI.Button(new Rect(Screen.width * 0.205f, Screen.height * 0.67f, Screen.height * 0.15f, Screen.height * 0.15f), "", skin.customStyles[11]))
                     {
                         AudioListener.pause = false;
+                        AudioListener.volume = 1f;
                         PlayerPrefs.SetString("MusicOn", "True");
                         PlayerPrefs.Save();
                     }

@@ -18,9 +18,10 @@ public class SpalshScreen : MonoBehaviour {
 	void Update () {
 		
 		
-		// GetKey fires every frame while held, so a held tap can request the menu load repeatedly.
-		if (Input.GetKey (KeyCode.Mouse0))
+		// A tap requests the menu load once, in place of the timer.
+		if (Input.GetKeyDown (KeyCode.Mouse0))
 		{
+			CancelInvoke ("loadMenuLevel");
 			loadMenuLevel();
 		}
 		if (Input.GetKey (KeyCode.Escape))

@@ -112,7 +112,7 @@ public class GameManager : MonoBehaviour
     public Texture texRestart;
     public Texture texMenu;
 
-    Texture texBG;
+    public Texture texBG;
     public Texture texBGPause;
     public Texture texBGOver;
     float clockFGMaxWidth;

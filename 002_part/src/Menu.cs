@@ -28,10 +28,10 @@ public class Menu : MonoBehaviour{
 
 
     /// <summary>
-    /// SW and SH are read once, when the component is constructed, so every button rect below uses
-    /// the screen size from that moment.
+    /// SW and SH are read once, when the component wakes, so every button rect below uses the
+    /// screen size from that moment.
     /// </summary>
-    public  Menu(){
+    public virtual void Awake(){
 		SW= Screen.width;
 		SH = Screen.height;
 		// A square in the bottom-left corner whose side is 0.256 of the screen height. For a

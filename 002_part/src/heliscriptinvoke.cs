@@ -70,6 +70,7 @@ public class HeliScriptInvoke : MonoBehaviour
 	public virtual void StopHeliAudio()
 	{
 		CancelInvoke("StartHeliAudio");
+		GetComponent<AudioSource>().Stop();
 	}
 
 	public virtual void Main()

@@ -51,6 +51,8 @@ public class Share : MonoBehaviour {
 		{
 			pluginClass.Call("loadAd", "YOUR_LEADBOLT_INTERSTITIAL_AD_CODE"); //pass the ad code 
 		}
+		jo.Dispose();
+		jc.Dispose();
 	}
 
 	public static void leadBoltWall(){
@@ -60,6 +62,8 @@ public class Share : MonoBehaviour {
 		{
 			pluginClass.Call("loadAd", "YOUR_LEADBOLT_WALL_AD_CODE"); //pass the ad code 
 		}
+		jo.Dispose();
+		jc.Dispose();
 	}
 
 	/// <summary>
