@@ -187,7 +187,7 @@ public virtual void Start()
         isPause = false;
         // Statics keep their values across Application.LoadLevel, so the pause flag, MAX_HEALTH
         // and the helicopter's flags are reset for each new game.
-        MAX_HEALTH = 1000;
+        MAX_HEALTH = INITIAL_HEALTH;
         HeliAI.heliEnemiesJumpOut = false;
         HeliAIReturn.heliDepart = false;
         HeliScriptInvoke.shouldInstanteH_enemy = false;
@@ -341,26 +341,26 @@ public virtual void Start()
 
        
 
-		float thingy;
+		float healthBarWidth;
         // At the default MAX_HEALTH, currentHealth runs on a 0..100 scale. At 100 the bar is
         // btnHealthWidth/1.23, for example about 194 px when SH=720 (btnHealthWidth 239).
         // Otherwise currentHealth is overwritten with MAX_HEALTH every OnGUI call and scaled
         // against 1000.
         if (MAX_HEALTH == INITIAL_HEALTH)
         {
-            thingy = ((currentHealth / 100)* btnHealthWidth / 1.23f);
+            healthBarWidth = ((currentHealth / 100)* btnHealthWidth / 1.23f);
         }
         else
         {
             currentHealth = MAX_HEALTH;
-			thingy = ((currentHealth / 1000) * btnHealthWidth/1.23f);
+			healthBarWidth = ((currentHealth / INITIAL_HEALTH) * btnHealthWidth/1.23f);
         }
 
         if (!isPause && !playerDead)
         {          
             // The height here works out to -0.6 * btnHealthHeight, so the fill is drawn upward
             // from y = 2.8 * btnHealthY. At SH=720 that is about 18 px upward from y=40.
-            GUI.DrawTexture(new Rect((Screen.height * 0.059f), btnHealthY + (btnHealthY * 1.8f), (thingy), btnHealthHeight - (btnHealthHeight * 1.6f)), clockFG);
+            GUI.DrawTexture(new Rect((Screen.height * 0.059f), btnHealthY + (btnHealthY * 1.8f), (healthBarWidth), btnHealthHeight - (btnHealthHeight * 1.6f)), clockFG);
             GUI.DrawTexture(new Rect(btnHealthX, btnHealthY, btnHealthWidth, btnHealthHeight), clockBG);
 
         }
@@ -472,10 +472,8 @@ public virtual void Start()
         if (GUI.Button(new Rect(SW - (SH * 0.21f), SH * 0.401f, SH * 0.15f, SH * 0.15f), texSnipper, guiSkin.customStyles[15]))
         {
             // The scope cannot be toggled during the reload lockout.
-            if (Time.time <= timeReload)
+            if (Time.time > timeReload)
             {
-               
-            }else{
                 isSnipper = !isSnipper;
             }
         }
@@ -593,9 +591,9 @@ public virtual void Start()
         // The ray leaves from the viewport centre, where the crosshair sits. The result goes into
         // the field hit, which every Hit* method reads, so they are only valid right after this
         // raycast.
-        Ray rays = Camera.main.ViewportPointToRay(new Vector3(0.5f, 0.5f, 0));
+        Ray ray = Camera.main.ViewportPointToRay(new Vector3(0.5f, 0.5f, 0));
 
-        if (Physics.Raycast(rays, out hit))
+        if (Physics.Raycast(ray, out hit))
         {
 			
            
@@ -622,47 +620,43 @@ public virtual void Start()
 
 			else if (tagOfHit == "fighter")
 			{
-				Fighter();
+				HitFighter();
 			}
 
 			else if(tagOfHit == "HeliStandingEnemy")
 			{
-				HeliStandingEnemy();
+				HitHeliStandingEnemy();
 			}
 
 			else if(tagOfHit == "HeliSittingEnemy")
 			{
-				HeliSittingEnemy();
+				HitHeliSittingEnemy();
 			}
 
             else if (tagOfHit == "Metal")
             {
 
-                GameObject metalHitParticle;
-                metalHitParticle = (GameObject)Instantiate(metalEffect, hit.point, this.transform.rotation);
-                Destroy(metalHitParticle, 1f);
+                GameObject hitParticle = Instantiate(metalEffect, hit.point, this.transform.rotation);
+                Destroy(hitParticle, 1f);
                 audio.PlayOneShot(metalSound, 2.0f);
             }
             else if (tagOfHit == "Wood")
             {
-                GameObject metalHitParticle;
-                metalHitParticle = (GameObject)Instantiate(woodEffect, hit.point, this.transform.rotation);
-                Destroy(metalHitParticle, 1f);
+                GameObject hitParticle = Instantiate(woodEffect, hit.point, this.transform.rotation);
+                Destroy(hitParticle, 1f);
                 audio.PlayOneShot(woodSound, 2.0f);
             }
             else if (tagOfHit == "Concrete")
             {
-                GameObject metalHitParticle;
-                metalHitParticle = (GameObject)Instantiate(concreteEffect, hit.point, this.transform.rotation);
-                Destroy(metalHitParticle, 1f);
+                GameObject hitParticle = Instantiate(concreteEffect, hit.point, this.transform.rotation);
+                Destroy(hitParticle, 1f);
                 audio.PlayOneShot(concreteSound, 2.0f);
             }
             else if (tagOfHit == "Water")
             {
                 
-                GameObject metalHitParticle;
-                metalHitParticle = (GameObject)Instantiate(waterEffect, hit.point, this.transform.rotation);
-                Destroy(metalHitParticle, 1f);
+                GameObject hitParticle = Instantiate(waterEffect, hit.point, this.transform.rotation);
+                Destroy(hitParticle, 1f);
                 audio.PlayOneShot(waterSound, 5.0f);
             }
             else
@@ -685,14 +679,14 @@ public virtual void Start()
     //This is enemy 1
     public virtual void HitEnemy1()
     {
-        fireEffect = (GameObject)Instantiate(prefebFireEffect, hit.point, this.transform.rotation);
+        fireEffect = Instantiate(prefebFireEffect, hit.point, this.transform.rotation);
         Destroy(fireEffect, 0.25f);
         // Score and a voice line are granted only on the first hit, while the death clip is not
         // yet playing. Later hits before the destroy give nothing.
         if (!hit.collider.animation.IsPlaying("Daying_on_belt"))
         {
             score += 10;
-            PlayeHitSound();
+            PlayHitSound();
         }
         // A higher animation layer makes the death clip take precedence over clips playing on
         // lower layers.
@@ -705,12 +699,12 @@ public virtual void Start()
     //This is enemy 2
     public virtual void HitEnemy2()
     {
-        fireEffect = (GameObject)Instantiate(prefebFireEffect, hit.point, this.transform.rotation);
+        fireEffect = Instantiate(prefebFireEffect, hit.point, this.transform.rotation);
         Destroy(fireEffect, 0.25f);
 
         if (!hit.collider.animation.IsPlaying("Daying_squat"))
         {
-            PlayeHitSound();
+            PlayHitSound();
             score += 10;
         }
         hit.collider.gameObject.animation["Daying_squat"].speed = 0.7f;
@@ -722,12 +716,12 @@ public virtual void Start()
 	//This is enemy 3
 	public virtual void HitEnemy3()
 	{
-		fireEffect = (GameObject)Instantiate(prefebFireEffect, hit.point, this.transform.rotation);
+		fireEffect = Instantiate(prefebFireEffect, hit.point, this.transform.rotation);
 		Destroy(fireEffect, 0.25f);
 		
 		if (!hit.collider.animation.IsPlaying("MRG_Daying_squat"))
 		{
-			PlayeHitSound();
+			PlayHitSound();
 			score += 10;
 		}
 		hit.collider.gameObject.animation["MRG_Daying_squat"].speed = 0.7f;
@@ -739,12 +733,12 @@ public virtual void Start()
 	//This is enemy 4
 	public virtual void HitTopEnemy()
 	{
-		fireEffect = (GameObject)Instantiate(prefebFireEffect, hit.point, this.transform.rotation);
+		fireEffect = Instantiate(prefebFireEffect, hit.point, this.transform.rotation);
 		Destroy(fireEffect, 0.25f);
 		
 		if (!hit.collider.animation.IsPlaying("Daying_on_back"))
 		{
-			PlayeHitSound();
+			PlayHitSound();
 			score += 10;
 		}
 		hit.collider.gameObject.animation["Daying_on_back"].speed = 0.7f;
@@ -754,25 +748,25 @@ public virtual void Start()
 	}
 
 	//This is fighter
-	public virtual void Fighter()
+	public virtual void HitFighter()
 	{
 
 
 		Debug.DrawRay(transform.position,hit.point, Color.green);
 
-		fireEffect = (GameObject)Instantiate(prefebFireEffect, hit.point, this.transform.rotation);
+		fireEffect = Instantiate(prefebFireEffect, hit.point, this.transform.rotation);
 		Destroy(fireEffect, 0.25f);
 		
 		if (!hit.collider.gameObject.GetComponent<Animation>().IsPlaying("Death"))
 		{
 			// Random.Range with int bounds excludes the upper bound, so this picks 0 to 2, and one
 			// of three lines plays.
-			int f =  UnityEngine.Random.Range(0,3);
+			int voiceLine =  UnityEngine.Random.Range(0,3);
 			score += 10;
 
-			if(f == 0)
+			if(voiceLine == 0)
 			GetComponent<AudioSource>().PlayOneShot(hit1EnemyDownSound, 1.0f);
-			else if(f == 1)
+			else if(voiceLine == 1)
 			GetComponent<AudioSource>().PlayOneShot(hit2GoodShotCommanderSound, 1.0f);
 			else 
 			GetComponent<AudioSource>().PlayOneShot(hit3WellDoneSound, 1.0f);
@@ -787,9 +781,9 @@ public virtual void Start()
 	}
 
 	//This is HeliStandingEnemy
-	public virtual void HeliStandingEnemy()
+	public virtual void HitHeliStandingEnemy()
 	{
-		fireEffect = (GameObject) Instantiate(prefebFireEffect, hit.point, this.transform.rotation);
+		fireEffect = Instantiate(prefebFireEffect, hit.point, this.transform.rotation);
 		Destroy(fireEffect, 0.25f);
 
 		// A single counter is shared by every HeliStandingEnemy and HeliSittingEnemy, so the fifth
@@ -801,7 +795,7 @@ public virtual void Start()
 			if (!hit.collider.animation.IsPlaying("Daying_on_belt"))
 			{
 				score += 30;
-				PlayeHitSound();
+				PlayHitSound();
 			}
 			
 			hit.collider.gameObject.animation["Daying_on_belt"].layer = 2;
@@ -813,9 +807,9 @@ public virtual void Start()
 	}
 
 	//This is HeliSittingEnemy
-	public virtual void HeliSittingEnemy()
+	public virtual void HitHeliSittingEnemy()
 	{
-		fireEffect = (GameObject)Instantiate(prefebFireEffect,hit.point,this.transform.rotation);
+		fireEffect = Instantiate(prefebFireEffect,hit.point,this.transform.rotation);
 		Destroy(fireEffect,0.25f);
 		// Heli enemies take five hits and score 30, where ground enemies die on one hit and score
 		// 10.
@@ -826,7 +820,7 @@ public virtual void Start()
 
 			if(!hit.collider.animation.IsPlaying("Daying_squat"))
 			{
-				PlayeHitSound();
+				PlayHitSound();
 				score += 30;
 			}
 
@@ -839,19 +833,19 @@ public virtual void Start()
 	}
 
 	#region Play Sound
-    public virtual void PlayeHitSound()
+    public virtual void PlayHitSound()
     {
         {
             // This picks 0 to 4, one for each of the five voice lines.
-            int f = UnityEngine.Random.Range(0, 5);
+            int voiceLine = UnityEngine.Random.Range(0, 5);
 
-            if (f == 0)
+            if (voiceLine == 0)
                 audio.PlayOneShot(hit1EnemyDownSound, 1.0f);
-            else if (f == 1)
+            else if (voiceLine == 1)
                 audio.PlayOneShot(hit2GoodShotCommanderSound, 1.0f);
-            else if (f == 2)
+            else if (voiceLine == 2)
                 audio.PlayOneShot(hit3WellDoneSound, 1.0f);
-            else if (f == 3)
+            else if (voiceLine == 3)
                 audio.PlayOneShot(hit4TheActionsHereSound, 1.0f);
             else
                 audio.PlayOneShot(hit5TheyWontGetAwaySound, 1.0f);
@@ -863,10 +857,9 @@ public virtual void Start()
     public virtual void Shake()
     {
         {
-            float v = GameObject.Find("Player").transform.localPosition.y + 0.08f;
-            Vector3 v3 = GameObject.Find("Player").transform.localPosition;
-            v3.y = v;
-            GameObject.Find("Player").transform.localPosition = v3;
+            Vector3 position = GameObject.Find("Player").transform.localPosition;
+            position.y += 0.08f;
+            GameObject.Find("Player").transform.localPosition = position;
         }
     }
 
@@ -882,10 +875,9 @@ public virtual void Start()
         CancelInvoke("Shake");
         
         {
-			float v = 0.392745f;
-            Vector3 v3 = GameObject.Find("Player").transform.localPosition;
-            v3.y = v;
-            GameObject.Find("Player").transform.localPosition = v3;
+            Vector3 position = GameObject.Find("Player").transform.localPosition;
+            position.y = 0.392745f;
+            GameObject.Find("Player").transform.localPosition = position;
         }
     }
 
