@@ -29,7 +29,7 @@ public class GamePlayTests
 	{
 		Game.Start(2);
 		Host.Frame();
-		HeliScriptInvoke.shouldInstanteH_enemy = true;
+		HeliScriptInvoke.shouldInstantiateHeliEnemies = true;
 		Host.Run(0.1f);
 		Host.Drag(-337, 42);
 		Game.Shoot(4);

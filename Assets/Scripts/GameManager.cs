@@ -190,7 +190,7 @@ public virtual void Start()
         MAX_HEALTH = INITIAL_HEALTH;
         HeliAI.heliEnemiesJumpOut = false;
         HeliAIReturn.heliDepart = false;
-        HeliScriptInvoke.shouldInstanteH_enemy = false;
+        HeliScriptInvoke.shouldInstantiateHeliEnemies = false;
         // A run beats the best score stored by earlier runs, not just zero.
         bestScore = PlayerPrefs.GetInt("bestScore");
 

@@ -20,7 +20,7 @@ public class HeliAI : MonoBehaviour
 		if (!heliEnemiesJumpOut && transform.position == target.position)
 		{
 			heliEnemiesJumpOut = true;
-			HeliScriptInvoke.shouldInstanteH_enemy = true;
+			HeliScriptInvoke.shouldInstantiateHeliEnemies = true;
 			Invoke("Depart", stayTime);
 		}
 	}

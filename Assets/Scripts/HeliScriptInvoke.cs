@@ -17,7 +17,7 @@ public class HeliScriptInvoke : MonoBehaviour
 	public HeliSoldierAI heliStandingEnemy3ScriptOn;
 
 	[NonSerialized]
-	public static bool shouldInstanteH_enemy;
+	public static bool shouldInstantiateHeliEnemies;
 
 	public HeliEnemyInstantiate heliEnemyInstantiation;
 
@@ -49,7 +49,7 @@ public class HeliScriptInvoke : MonoBehaviour
 			heliStandingEnemy1ScriptOn.enabled = true;
 			heliStandingEnemy3ScriptOn.enabled = true;
 		}
-		if (shouldInstanteH_enemy)
+		if (shouldInstantiateHeliEnemies)
 		{
 			heliEnemyInstantiation.enabled = true;
 			heli2enemiesinstantiation.enabled = true;

@@ -47,9 +47,9 @@ public class Share : MonoBehaviour {
 		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
 		// The using block releases the Java wrapper reference once loadAd returns.
-		using (AndroidJavaObject pluginClass = new AndroidJavaObject("com.unity.wrapper.LeadBoltUnity", jo))
+		using (AndroidJavaObject leadBolt = new AndroidJavaObject("com.unity.wrapper.LeadBoltUnity", jo))
 		{
-			pluginClass.Call("loadAd", "YOUR_LEADBOLT_INTERSTITIAL_AD_CODE"); //pass the ad code 
+			leadBolt.Call("loadAd", "YOUR_LEADBOLT_INTERSTITIAL_AD_CODE"); //pass the ad code 
 		}
 		jo.Dispose();
 		jc.Dispose();
@@ -58,9 +58,9 @@ public class Share : MonoBehaviour {
 	public static void leadBoltWall(){
 		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-		using (AndroidJavaObject pluginClass = new AndroidJavaObject("com.unity.wrapper.LeadBoltUnity", jo))
+		using (AndroidJavaObject leadBolt = new AndroidJavaObject("com.unity.wrapper.LeadBoltUnity", jo))
 		{
-			pluginClass.Call("loadAd", "YOUR_LEADBOLT_WALL_AD_CODE"); //pass the ad code 
+			leadBolt.Call("loadAd", "YOUR_LEADBOLT_WALL_AD_CODE"); //pass the ad code 
 		}
 		jo.Dispose();
 		jc.Dispose();

@@ -28,20 +28,20 @@ public class fighter : MonoBehaviour
 
 	private GameObject enemyIns4;
 
-	private bool startposition;
+	private bool spawnInvoked;
 
-	private bool enemyinstantiate;
+	private bool spawnEnemies;
 
 	public virtual void Update()
 	{
-		if (!startposition)
+		if (!spawnInvoked)
 		{
 			// The flag below keeps this to one call, so spawning begins one second after the first
 			// frame.
 			Invoke("CheckInstantiateEnemy", 1);
-			startposition = true;
+			spawnInvoked = true;
 		}
-		if (enemyinstantiate)
+		if (spawnEnemies)
 		{
 			// Unity reports a destroyed object as null, so each slot refills at its fixed spot on
 			// the frame after its enemy is destroyed.
@@ -66,7 +66,7 @@ public class fighter : MonoBehaviour
 
 	public virtual void CheckInstantiateEnemy()
 	{
-		enemyinstantiate = true;
+		spawnEnemies = true;
 	}
 
 	public fighter()
